@@ -21,15 +21,15 @@ namespace ZensaBex
             try
             {
                 // Target 1: The core worker that calculates if a wound should be rendered
-                MethodInfo dangerousMethod = AccessTools.Method(typeof(PawnRenderNodeWorker_OverlayWounds), "CanDrawNow");
+                MethodInfo canDrawNow = AccessTools.Method(typeof(PawnRenderNodeWorker_OverlayWounds), "CanDrawNow");
                 // AccessTools returns null for a method it cannot find, so a missing target is
                 // skipped rather than patched.
-                if (dangerousMethod != null)
+                if (canDrawNow != null)
                 {
                     // The string must match the prefix's name exactly, and both flags are needed
                     // because the prefix is private and static.
-                    MethodInfo muteMethod = typeof(BandageVanisher).GetMethod("MuteCanDraw", BindingFlags.Static | BindingFlags.NonPublic);
-                    harmony.Patch(dangerousMethod, prefix: new HarmonyMethod(muteMethod));
+                    MethodInfo muteCanDraw = typeof(BandageVanisher).GetMethod("MuteCanDraw", BindingFlags.Static | BindingFlags.NonPublic);
+                    harmony.Patch(canDrawNow, prefix: new HarmonyMethod(muteCanDraw));
                     Log.Message("[Bandage Patch] Hooked PawnRenderNodeWorker_OverlayWounds.CanDrawNow");
                 }
 
